@@ -106,11 +106,13 @@ namespace CacheRight
             rkey = Registry.LocalMachine.OpenSubKey(g.rootSubKey + "\\Default site", RegistryKeyPermissionCheck.ReadWriteSubTree);
             SiteSettings site = (SiteSettings)siteList[0];
             site.Save(rkey);
+            rkey.Close();
             for (int i = 1; i < siteList.Count; i++)
             {
                 site = (SiteSettings)siteList[i];
                 rkey = Registry.LocalMachine.OpenSubKey(g.rootSubKey + "\\Sites\\" + site.id, RegistryKeyPermissionCheck.ReadWriteSubTree);
                 site.Save(rkey);
+                rkey.Close();
             }
 
             // Copies the subtree under g.vsites from the root key to the WOW root key. This runs
@@ -126,6 +128,7 @@ namespace CacheRight
             // This toggles the value on every save instead of writing a fixed one. A stored "1"
             // becomes 0, and anything else becomes 1.
             ekey.SetValue(g.eStateKey, ekey.GetValue(g.eStateKey).ToString() == "1" ? 0 : 1);
+            ekey.Close();
         }
 
         private ResizeDim resizeDim;
@@ -338,7 +341,7 @@ namespace CacheRight
                 SaveSettings();
                 if (System.Environment.OSVersion.Version.Major > 5)
                 {
-                    Process.Start("regedit.exe", "/E \"" + save.FileName + "\" HKEY_LOCAL_MACHINE\\Software\\Melvevio\\CacheRight");
+                    Process.Start("regedit.exe", "/E \"" + save.FileName + "\" \"HKEY_LOCAL_MACHINE\\Software\\Melvevio\\CacheRight\"");
                 }
                 else
                 {
@@ -438,12 +441,13 @@ namespace CacheRight
         #region Form Resize
         private void CacheRightForm_Resize(object sender, EventArgs e)
         {
-            if (this.WindowState != FormWindowState.Minimized)
+            if (this.WindowState != FormWindowState.Minimized && resizeDim != null)
             {
                 this.SuspendLayout();
 
                 // Height is pinned to its initial value and width is clamped to g.minWidth. The
-                // step is skipped while minimized, when the size is not meaningful.
+                // step is skipped while minimized, when the size is not meaningful, and before
+                // InitResizeData has measured the layout (auto-scaling resizes the form earlier).
                 this.Height = resizeDim.MaxHeight();
                 if (this.Width < resizeDim.MinWidth())
                 {
@@ -595,7 +599,7 @@ namespace CacheRight
                         // If the user agrees, the template rules.cr from the ProgFiles folder
                         // under this key is copied. When no template is copied, the sample below
                         // is written instead.
-                        RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Melvevio\CacheRight\Value");
+                        RegistryKey key = Registry.LocalMachine.OpenSubKey(g.rootSubKey);
                         if (key != null)
                         {
                             string path = (string)key.GetValue(@"ProgFiles");
@@ -644,7 +648,7 @@ namespace CacheRight
         "\n	4. BlockByPath	\r\n}");
                 stream.Close();
             }
-            System.Diagnostics.Process.Start(@"notepad.exe", rfile);
+            System.Diagnostics.Process.Start(@"notepad.exe", "\"" + rfile + "\"");
         }
 
         private void validate_Click(object sender, EventArgs e)
