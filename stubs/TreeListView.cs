@@ -13,22 +13,10 @@ namespace LidorSystems.IntegralUI
 {
     public class ObjectEventArgs : EventArgs
     {
-        public ObjectEventArgs(object obj)
-        {
-            this.Object = obj;
-        }
-
-        public object Object { get; private set; }
     }
 
     public class ObjectCancelEventArgs : CancelEventArgs
     {
-        public ObjectCancelEventArgs(object obj)
-        {
-            this.Object = obj;
-        }
-
-        public object Object { get; private set; }
     }
 
     public delegate void ObjectEventHandler(object sender, ObjectEventArgs e);
@@ -222,7 +210,7 @@ namespace LidorSystems.IntegralUI.Lists
 
         private void Select(TreeListViewNode node, List<TreeListViewNode> nodes)
         {
-            ObjectCancelEventArgs before = new ObjectCancelEventArgs(node);
+            ObjectCancelEventArgs before = new ObjectCancelEventArgs();
             if (BeforeSelect != null)
             {
                 BeforeSelect(this, before);
@@ -236,7 +224,7 @@ namespace LidorSystems.IntegralUI.Lists
             Invalidate();
             if (AfterSelect != null)
             {
-                AfterSelect(this, new ObjectEventArgs(node));
+                AfterSelect(this, new ObjectEventArgs());
             }
         }
 
