@@ -312,13 +312,14 @@ namespace CacheRight
                     // Versions after major 5 import silently through regedit. Older systems use
                     // reg import.
                     p = Process.Start("regedit.exe", "/S \"" + open.FileName + "\"");
+                    p.WaitForInputIdle();
                 }
                 else
                 {
                     p = Process.Start("reg.exe", "import \"" + open.FileName + "\"");
                 }
-                // The import must finish before the settings are reloaded from the registry.
-                p.WaitForInputIdle();
+                // The import must finish before the settings are reloaded from the registry. Only
+                // regedit has a window to wait on, as reg is a console tool.
                 p.WaitForExit();
                 LoadSettings();
                 LoadSites();
