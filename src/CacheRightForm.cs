@@ -64,6 +64,7 @@ namespace CacheRight
             Is32bitApp = rkey.GetValue(g.Is32bitApp).ToString() == "1";
             version = rkey.GetValue(g.versionKey).ToString();
             progFiles = rkey.GetValue(g.progFilesKey).ToString();
+            rkey.Close();
             // A trailing backslash is added so that file names such as Documentation.htm can be
             // appended directly.
             if (progFiles[progFiles.Length - 1] != '\\')
@@ -73,6 +74,7 @@ namespace CacheRight
             siteList.Clear();
             rkey = Registry.LocalMachine.OpenSubKey(g.rootSubKey + "\\Default site");
             site = new SiteSettings("", "", "", rkey);
+            rkey.Close();
             siteList.Add(site);
             ArrayList webInfo = Global.os.Version.Major >= 6 ? Global.GetInstance().p80util.webInfo : Global.GetInstance().metaUtl.webInfo;
             foreach (MetabaseUtl.WebEntry web in webInfo)
@@ -95,6 +97,7 @@ namespace CacheRight
                     rkey = Registry.LocalMachine.CreateSubKey(skey, RegistryKeyPermissionCheck.ReadWriteSubTree);
                     site.Save(rkey);
                 }
+                rkey.Close();
                 siteList.Add(site);
             }
         }
@@ -562,6 +565,7 @@ namespace CacheRight
             RegistryKey rkey = Registry.LocalMachine.OpenSubKey(g.rootSubKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
             // Writes the same space-separated layout that InitResizeData reads back.
             rkey.SetValue(g.sizesKey, this.Width + " " + this.sites.Columns[0].Width + " " + this.sites.Columns[1].Width + " " + this.sites.Columns[2].Width);
+            rkey.Close();
         }
         #endregion
 
