@@ -27,7 +27,8 @@ namespace CacheRight
         /// </summary>
         private ArrayList siteList = new ArrayList();
         private bool win2k;
-        private int curSite;
+        // -1 until the first selection, so that selecting the defaults first also loads them.
+        private int curSite = -1;
         private bool Is32bitApp;
 
         public CacheRightForm()
