@@ -46,6 +46,8 @@ namespace CacheRight
             if (!GetWebFolderInfoRes)
             {
                 MessageBox.Show("IIS must be installed to use httpZip.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                // Without the sites there is nothing to edit, so the form closes as soon as it loads.
+                this.Load += delegate { this.Close(); };
             }
             else
             {

@@ -42,12 +42,12 @@ namespace CacheRight.Tests
         }
 
         [Fact]
-        public void WithoutIisTheFormSaysIisMustBeInstalled()
+        public void WithoutIisTheFormSaysIisMustBeInstalledAndCloses()
         {
             Environment.SetEnvironmentVariable("windir", Temp);
             List<string> seen = Answering(() => Start(), "OK");
             Assert.Equal("Error: IIS must be installed to use httpZip.", Assert.Single(seen));
-            Assert.Empty(Sites.Nodes);
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]
