@@ -345,6 +345,7 @@ namespace CacheRight
             {
                 // The form's current values are written first so the export includes them. The
                 // export process is started without waiting for it to finish.
+                SaveSite();
                 SaveSettings();
                 if (System.Environment.OSVersion.Version.Major > 5)
                 {

@@ -26,7 +26,6 @@ namespace CacheRight.Tests
         {
             Start();
             Find<CheckBox>("overide").Checked = true;
-            Click(3, Keys.None);
             string text = Export();
             Assert.Equal("1", Read(Key + "\\Sites\\1", "Override"));
             Assert.StartsWith("Windows Registry Editor Version 5.00\r\n", text);
