@@ -96,7 +96,7 @@ namespace CacheRight
                     // A site with no registry key yet inherits the current defaults, and that key
                     // is written straight away. SaveSettings can then open every site key without
                     // creating it.
-                    site = new SiteSettings(web.name, web.comment, web.path, ((SiteSettings)siteList[0]));
+                    site = new SiteSettings(web.name, web.comment, web.path, (SiteSettings)siteList[0]);
                     rkey = Registry.LocalMachine.CreateSubKey(skey, RegistryKeyPermissionCheck.ReadWriteSubTree);
                     site.Save(rkey);
                 }
@@ -594,7 +594,7 @@ namespace CacheRight
         private void edit_Click(object sender, EventArgs e)
         {
             SiteSettings site = (SiteSettings)siteList[curSite];
-            string rfile = @site.path + @"\rules.cr";
+            string rfile = site.path + @"\rules.cr";
             // found stays true when the built-in sample text should be written. It becomes false
             // when the file already exists or a template copy was made.
             bool found = true;
@@ -638,7 +638,7 @@ namespace CacheRight
             }
             catch (Exception exp)
             {
-                MessageBox.Show(String.Format(@"Exception Occured : {0}, {1}", exp.Message, exp.StackTrace.ToString()));
+                MessageBox.Show(String.Format(@"Exception Occured : {0}, {1}", exp.Message, exp.StackTrace));
                 return;
             }
 
