@@ -611,7 +611,7 @@ namespace CacheRight
                         RegistryKey key = Registry.LocalMachine.OpenSubKey(g.rootSubKey);
                         if (key != null)
                         {
-                            string path = (string)key.GetValue(@"ProgFiles");
+                            string path = (string)key.GetValue(g.progFilesKey);
                             if (0 != path.Length)
                             {
                                 if (path[path.Length - 1] != '\\')
