@@ -266,7 +266,7 @@ namespace CacheRight
             sites.Nodes[1].CanSelect = false;
 
             // Web site nodes
-            TreeListViewSubItem link = null;
+            TreeListViewSubItem status = null;
             for (int i = 1; i < siteList.Count; i++)
             {
                 SiteSettings site = (SiteSettings)siteList[i];
@@ -275,9 +275,9 @@ namespace CacheRight
                 node.Tag = i;
                 node.SubItems.Add(new TreeListViewSubItem(site.name));
 
-                link = new TreeListViewSubItem();
-                link.Text = site.disable ? "Disabled" : "Enabled";
-                node.SubItems.Add(link);
+                status = new TreeListViewSubItem();
+                status.Text = site.disable ? "Disabled" : "Enabled";
+                node.SubItems.Add(status);
 
                 subitem = new TreeListViewSubItem();
                 // siteState image 0 shows a disabled site and image 1 an enabled one.
