@@ -116,7 +116,7 @@ namespace CacheRight.Tests
             Type x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11");
             object keyboard = x11.GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
-            int vk = modifier == Keys.Shift ? 0x10 : 0x11;
+            int vk = (int)(modifier == Keys.Shift ? Keys.ShiftKey : Keys.ControlKey);
             state[vk] = (byte)(modifier == Keys.None ? 0 : 0x80);
             try
             {
